@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GearEquip2 : MonoBehaviour {
+
+	public GameObject LockImage;
+	public GameObject EquipedText;
+	public Button GunButton;
+	public int IsGunEquiped;
+	// Use this for initialization
+	void Start () {
+
+		// A missing key reads as 0, so gear 2 stays locked until it is bought.
+		IsGunEquiped = PlayerPrefs.GetInt ("IsGearSold2");
+		if (IsGunEquiped == 1) {
+
+			LockImage.gameObject.SetActive (false);
+			GunButton.interactable = true;
+
+		} else {
+
+			LockImage.gameObject.SetActive (true);
+			GunButton.interactable = false;
+		} 
+
+
+	}
+	public void ShowEquipedText()
+	{
+		EquipedText.gameObject.SetActive (true);
+	}
+
+
+}
