@@ -11,6 +11,7 @@ public class Gernade_Script : MonoBehaviour {
 	PlayerWeapons PlayerWeaponsComponent;
 	// Use this for initialization
 	void Start () {
+		StartCoroutine (GetGernadeammo ());
 	}
 	
 	// Update is called once per frame
