@@ -52,19 +52,23 @@ public static class Example
 	{
 		var parts = handler.Split(':');
 		var button = wired.Where(w => w.Key == parts[0] || w.Key.EndsWith("." + parts[0])).Select(w => w.Value).FirstOrDefault();
-		var type = parts[0].Contains('.') ? parts[0].Split('.')[0] : null;
-		var name = parts[0].Split('.').Last();
-		var target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(name) != null && (type == null || b.GetType().Name == type));
 		if (button != null)
 			button.OnPointerClick(new PointerEventData());
-		else if (target == null)
+		else
+			Call(parts[0], parts.Length > 1 ? parts[1] : null);
+		Host.Run(1);
+	}
+
+	static void Call(string handler, string argument)
+	{
+		var type = handler.Contains('.') ? handler.Split('.')[0] : null;
+		var name = handler.Split('.').Last();
+		var target = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(name) != null && (type == null || b.GetType().Name == type));
+		var method = target?.GetType().GetMethod(name);
+		if (method == null)
 			Console.WriteLine("No handler " + handler);
 		else
-		{
-			var method = target.GetType().GetMethod(name);
-			method.Invoke(target, parts.Length > 1 ? new[] { Convert.ChangeType(parts[1], method.GetParameters()[0].ParameterType) } : null);
-		}
-		Host.Run(1);
+			method.Invoke(target, argument == null ? null : new[] { Convert.ChangeType(argument, method.GetParameters()[0].ParameterType) });
 	}
 
 	static void Build(string scene)
