@@ -203,8 +203,9 @@ public static class Example
 
 	static void Trigger(GameObject trigger, Vector3 position)
 	{
-		Place(trigger, position).AddComponent<SphereCollider>().isTrigger = true;
-		trigger.GetComponent<SphereCollider>().radius = 3;
+		var sphere = Place(trigger, position).AddComponent<SphereCollider>();
+		sphere.isTrigger = true;
+		sphere.radius = 3;
 	}
 
 	static UnityAction Handler(object target, string method) => (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, method);

@@ -144,11 +144,16 @@ namespace UnityEngine
 				from other in spheres where other.gameObject != trigger.gameObject
 					&& Vector3.Distance(trigger.transform.position, other.transform.position) < trigger.radius + other.radius
 				select ((Collider)trigger, (Collider)other));
-			foreach (var pair in now.Except(touching))
-				pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, "OnTriggerEnter", pair.Item2));
-			foreach (var pair in touching.Except(now))
-				pair.Item1.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, "OnTriggerExit", pair.Item2));
+			foreach (var (trigger, other) in now.Except(touching))
+				SendToScripts(trigger.gameObject, "OnTriggerEnter", other);
+			foreach (var (trigger, other) in touching.Except(now))
+				SendToScripts(trigger.gameObject, "OnTriggerExit", other);
 			touching = now;
+		}
+
+		static void SendToScripts(GameObject target, string message, Collider other)
+		{
+			target.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, message, other));
 		}
 
 		static void LoadScene()
