@@ -2,7 +2,8 @@
 // scenes, keeps the player prefab in Resources and, as each scene loads, builds that scene's objects
 // with the game's components and what a scene file would give them; scene files are not written,
 // and the engine stand-in's blank placeholders stand in for the rest. It loads Splash, runs the
-// frames, then clicks each handler that the command line names, with a second of frames after each.
+// frames, then clicks each handler that the command line names, with a second of frames after each
+// and one more at the end, so that what the last click set off has shown.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +25,7 @@ public static class Example
 		Host.Run(4);
 		foreach (var handler in args)
 			Click(handler);
+		Host.Run(1);
 		Console.WriteLine("Scene: " + SceneManager.GetActiveScene().name);
 		Console.WriteLine("Money: " + Variables.playerMoney);
 		foreach (var text in Object.FindObjectsOfType<Text>().Where(t => t.text != ""))
@@ -46,13 +48,19 @@ public static class Example
 	/// <summary>
 	/// Clicks a handler, named "handler" or "Type.handler", with ":argument" where it takes one: the
 	/// click goes to the button wired to it where there is one, else the handler is called on the live
-	/// component that has it, as a button's OnClick entry would. A second of frames follows.
+	/// component that has it, as a button's OnClick entry would. "walk:NAME" walks the player to the
+	/// scene object NAME and "kill" kills one enemy, as the player's controller and the enemies' code
+	/// would. A second of frames follows.
 	/// </summary>
 	public static void Click(string handler)
 	{
 		var parts = handler.Split(':');
 		var button = wired.Where(w => w.Key == parts[0] || w.Key.EndsWith("." + parts[0])).Select(w => w.Value).FirstOrDefault();
-		if (button != null)
+		if (parts[0] == "walk")
+			GameObject.FindGameObjectsWithTag("Player")[0].transform.position = Object.FindObjectsOfType<Transform>().First(t => t.gameObject.name == parts[1]).position;
+		else if (parts[0] == "kill")
+			LevelManager.EnimesToKill++;
+		else if (button != null)
 			button.OnPointerClick(new PointerEventData());
 		else
 			Call(parts[0], parts.Length > 1 ? parts[1] : null);

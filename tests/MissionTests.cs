@@ -4,11 +4,7 @@ using Xunit;
 
 public class MissionTests : GameTest
 {
-	static void WalkTo(Component place)
-	{
-		Player.transform.position = place.transform.position;
-		Host.Run(0.04f);
-	}
+	static void WalkTo(Component place) => Example.Click("walk:" + place.gameObject.name);
 
 	[Fact]
 	public void TheHudShowsTheMissionAndTheEndObjectiveWinsIt()
