@@ -21,6 +21,7 @@ public class DetectEnemyCamera_script : MonoBehaviour {
 	void Deactivate(){
 		EnemyTracer.gameObject.SetActive (true);
 		// This plays whatever AudioSource sits on the assigned object's GameObject.
-		Enemychasing.gameObject.GetComponent<AudioSource> ().Play();
+		if (!Enemychasing.gameObject.GetComponent<AudioSource> ().isPlaying)
+			Enemychasing.gameObject.GetComponent<AudioSource> ().Play();
 	}
 }

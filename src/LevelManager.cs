@@ -88,7 +88,7 @@ public class LevelManager : MonoBehaviour {
 		// The minutes and seconds strings are used by both end menus and the HUD; for example,
 		// time 125 gives "2:5", since seconds are not zero-padded.
 		string minutes = ((int)time / 60).ToString();
-		string seconds = (time % 60).ToString("f0"); 
+		string seconds = ((int)time % 60).ToString(); 
 
 		EnemyKilled_PopUpText.text = "Kill +" + moneyGainedText;
 

@@ -90,7 +90,6 @@ public class MainMenuManager : MonoBehaviour {
         QulityNum = PlayerPrefs.GetInt("SelectedQuality");
         QualitySettings.SetQualityLevel(QulityNum);
         MoneyText.text = "" + Variables.playerMoney;
-        SavedVariables.SaveVariables();
     }
 
 

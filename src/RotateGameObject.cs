@@ -23,7 +23,7 @@ public class RotateGameObject : MonoBehaviour {
 		{
 			// In local mode only rot_speed_x is used, turning about the object's own up axis; y
 			// and z are ignored.
-			transform.RotateAroundLocal (transform.up, Time.fixedDeltaTime * rot_speed_x);
+			transform.Rotate (Time.fixedDeltaTime * new Vector3(0, rot_speed_x, 0), Space.Self);
 		}
 		else
 		{

@@ -26,7 +26,7 @@ public class SplashScreen : MonoBehaviour {
         yield return new WaitForSeconds(1f);
 
         // After Fading out, call load Scene from LO Loading Script Library
-        LO_LoadingScreen.LoadScene("MainMenu");
+        LO_LoadingScreen.LoadScene(loadLevel);
         LO_LoadingScreen.prefabName = prefabToLoad; ;
 
 

@@ -19,7 +19,7 @@ public class UnityRewardedVideoAds : MonoBehaviour {
 
     /// <summary>
     /// Only a finished ad adds 1000 to the total money; a skipped or failed ad grants nothing.
-    /// Every finished ad adds again, and MainMenuManager.Update saves the new total.
+    /// Every finished ad adds again, and the new total is saved.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
@@ -28,6 +28,7 @@ public class UnityRewardedVideoAds : MonoBehaviour {
             case ShowResult.Finished:
                 Debug.Log("The ad was successfully shown.");
                 Variables.playerMoney += 1000;
+                SavedVariables.SaveVariables();
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");

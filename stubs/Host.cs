@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine's player loop and scenes (UnityEngine.SceneManagement), which the
 // host runs and can't here. It is not Unity: the example and the tests call Host.Run to play frames
 // of Time.fixedDeltaTime each. On a component's first frame, its object active, Awake and then Start
-// run; then each frame the physics step, FixedUpdate, Update, the coroutines that are due, and a
-// scene load asked for during the frame. Messages are found by name, as Unity does.
+// run; then each frame the physics step, FixedUpdate, Update, the sounds that play, the coroutines
+// that are due, and a scene load asked for during the frame. Messages are found by name, as Unity
+// does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,6 +89,8 @@ namespace UnityEngine
 			var running = Components().OfType<MonoBehaviour>().Where(b => b.started).ToList();
 			running.ForEach(b => Send(b, "FixedUpdate"));
 			running.ForEach(b => Send(b, "Update"));
+			foreach (var source in Components().OfType<AudioSource>().Where(s => s.isPlaying))
+				source.time += Time.fixedDeltaTime;
 			time += Time.fixedDeltaTime * Time.timeScale;
 			frame++;
 			foreach (var routine in routines.ToList())

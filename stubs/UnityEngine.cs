@@ -179,12 +179,6 @@ namespace UnityEngine
 			var turn = Quaternion.Euler(eulers);
 			rotation = relativeTo == Space.World ? turn * rotation : rotation * turn;
 		}
-
-		/// <summary>Turns by angle degrees about the axis, taken in the object's own space.</summary>
-		public void RotateAroundLocal(Vector3 axis, float angle)
-		{
-			rotation = rotation * Quaternion.AngleAxis(angle, axis);
-		}
 	}
 
 	public struct Vector3
@@ -343,7 +337,9 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool playOnAwake { get; set; } = true;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		/// <summary>The playback position in seconds: Play starts it again from 0, and each frame moves it on.</summary>
+		public float time { get; internal set; }
+		public void Play() { isPlaying = true; time = 0; }
 		public void PlayOneShot(AudioClip clip) { isPlaying = true; }
 	}
 

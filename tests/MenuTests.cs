@@ -33,7 +33,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("SmoothnessValue"));
 		Assert.True(Find<MainMenuManager>().toggleAudioMute.isOn);
 
-		Variables.playerMoney = 500;
+		PlayerPrefs.SetInt("playerMoney", 500);
 		PlayerPrefs.SetInt("MuteState", 1);
 		Example.Load("MainMenu");
 		Assert.Contains("NOT First Time Opening", Log);
@@ -172,6 +172,7 @@ public class MenuTests : GameTest
 		Example.Click("resetPlayerPrefs");
 		Assert.False(menu.level02Button.interactable);
 		Assert.Equal(0, PlayerPrefs.GetInt("LevelPassed"));
+		Assert.Equal(0, PlayerPrefs.GetInt("playerMoney"));
 		Example.Click("ChangeToScene:Mission2");
 		Assert.Equal("Mission2", Scene);
 	}

@@ -216,6 +216,7 @@ public class MissionTests : GameTest
 		Host.Run(0.04f);
 		Assert.True(detect.EnemyTracer.activeSelf);
 		Assert.True(detect.Enemychasing.isPlaying);
+		Assert.Equal(0.04f, detect.Enemychasing.time, 3);
 	}
 
 	[Fact]
@@ -240,5 +241,8 @@ public class MissionTests : GameTest
 		(spin.local, spin.transform.rotation) = (true, Quaternion.identity);
 		Host.Run(1);
 		Assert.Equal(1, spin.transform.forward.x, 3);
+		spin.transform.rotation = Quaternion.AngleAxis(90, Vector3.forward);
+		Host.Run(1);
+		Assert.Equal(1, spin.transform.forward.y, 3);
 	}
 }
