@@ -164,7 +164,6 @@ namespace UnityEngine
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 		public Transform parent { get; private set; }
-		public Vector3 up => rotation * Vector3.up;
 		public Vector3 forward => rotation * Vector3.forward;
 
 		public void SetParent(Transform parent)
