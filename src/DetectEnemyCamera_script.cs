@@ -14,11 +14,11 @@ public class DetectEnemyCamera_script : MonoBehaviour {
 			RaycastHit hit;
 			if (Physics.Raycast (transform.position, transform.forward, out hit, maxDistance)) {
 			if (hit.collider.gameObject.CompareTag ("Flesh")) {
-				Deactivate ();
+				ActivateTracer ();
 			}
 			}
 	}
-	void Deactivate(){
+	void ActivateTracer(){
 		EnemyTracer.gameObject.SetActive (true);
 		// This plays whatever AudioSource sits on the assigned object's GameObject.
 		if (!Enemychasing.gameObject.GetComponent<AudioSource> ().isPlaying)
