@@ -27,7 +27,7 @@ public class SplashScreen : MonoBehaviour {
 
         // After Fading out, call load Scene from LO Loading Script Library
         LO_LoadingScreen.LoadScene(loadLevel);
-        LO_LoadingScreen.prefabName = prefabToLoad; ;
+        LO_LoadingScreen.prefabName = prefabToLoad;
 
 
     }
